@@ -5,6 +5,16 @@ using Microsoft.Win32;
 /// </summary>
 class DRParameter
 {
+    public enum DRParameterType
+    {
+        typeManual = 0,
+        typeIncremental,
+        typeDate,
+        typeUser,
+        typePopup,
+        typeCounter
+    }
+
     public string name;
     public int type;
     public string defaultVal;

@@ -302,7 +302,12 @@ internal class Module1
 	///<summary>DRProgramFilesDirectory</summary>
 	internal static string DRProgramFilesDirectory()
 	{
-		return Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
+		string programFiles = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
+		if (programFiles.Length == 0) {
+			return AppDomain.CurrentDomain.BaseDirectory;
+		}
+
+		return programFiles;
 	} //DRProgramFilesDirectory
 
 	///<summary>DRPublicDocumentsDirectory</summary>
@@ -319,12 +324,15 @@ internal class Module1
 
 		if (p.SubKeyCount == 0) {
 			setupDefaultParameters();
+			p = Registry.CurrentUser.CreateSubKey("Software\\RalleNia\\Post Haste\\Parameters");
 		}
 
 		parameters = new DRParameter[p.SubKeyCount];
+		string[] paramKeyStrings = p.GetSubKeyNames();
+		Array.Sort(paramKeyStrings);
 
 		int i = 0;
-		foreach (string paramKeyString in p.GetSubKeyNames()) {
+		foreach (string paramKeyString in paramKeyStrings) {
 			RegistryKey paramKey = p.OpenSubKey(paramKeyString);
 
 			parameters[i] = new DRParameter();
@@ -397,6 +405,7 @@ internal class Module1
 	{
 		RegistryKey p = Registry.CurrentUser.CreateSubKey("Software\\RalleNia\\Post Haste\\Parameters");
 		string[] parameters = p.GetSubKeyNames();
+		Array.Sort(parameters);
 		if (paramIndex >= 0 && parameters.Length > paramIndex) {
 			p.DeleteSubKeyTree(parameters[paramIndex], false);
 			renumberParameters(populateParameters(false));
@@ -670,9 +679,57 @@ internal class Module1
 		return @string;
 	} //DRReplaceVariablesInString
 
-	///<summary>main</summary>
+	///<summary>DRCheckForUpdates</summary>
+	internal static void DRCheckForUpdates([MarshalAs(UnmanagedType.U1)] bool userInitiated)
+	{
+		try {
+			System.Reflection.Assembly asm = System.Reflection.Assembly.GetExecutingAssembly();
+			object[] attributes = asm.GetCustomAttributes(typeof(DRAppcastURLAttribute), false);
+			if (attributes.Length == 0) {
+				throw new Exception("no update feed address");
+			}
+
+			System.Xml.XmlDocument appcast = new System.Xml.XmlDocument();
+			using (System.Net.WebClient client = new System.Net.WebClient()) {
+				appcast.LoadXml(client.DownloadString(((DRAppcastURLAttribute)attributes[0]).Appcast));
+			}
+
+			Version newestVersion = null;
+			string newestURL = null;
+			foreach (System.Xml.XmlElement enclosure in appcast.SelectNodes("/rss/channel/item/enclosure")) {
+				Version version = new Version(enclosure.GetAttribute("version", "http://www.andymatuschak.org/xml-namespaces/sparkle"));
+				if (newestVersion == null || version > newestVersion) {
+					newestVersion = version;
+					newestURL = enclosure.GetAttribute("url");
+				}
+			}
+
+			if (newestVersion == null) {
+				throw new Exception("the update feed lists no version");
+			}
+
+			Version currentVersion = asm.GetName().Version;
+			if (newestVersion > currentVersion) {
+				if (MessageBox.Show(string.Format("Version {0} is available - you have version {1}. Would you like to download it now?", newestVersion, currentVersion), "Update available", MessageBoxButtons.YesNo) == DialogResult.Yes) {
+					Process.Start(newestURL);
+				}
+			}
+			else if (userInitiated) {
+				MessageBox.Show(string.Format("You are running the latest version ({0}).", currentVersion), "No update available");
+			}
+		}
+		catch (Exception ex) {
+			DRLog.Log.Append(string.Format("Error checking for updates - {0}", ex.Message));
+			Console.WriteLine(string.Format("Error checking for updates - {0}", ex.Message));
+			if (userInitiated) {
+				MessageBox.Show(string.Format("Error checking for updates - {0}", ex.Message));
+			}
+		}
+	} //DRCheckForUpdates
+
+	///<summary>Main</summary>
 	[STAThread]
-	internal static int main(string[] args)
+	internal static int Main(string[] args)
 	{
 		Application.EnableVisualStyles();
 		Application.SetCompatibleTextRenderingDefault(false);
@@ -682,5 +739,5 @@ internal class Module1
 
 		Application.Run(new frmMain());
 		return 0;
-	} //main
+	} //Main
 } //Module1

@@ -143,7 +143,7 @@ namespace PostHaste
 
             if (selectedCellCollection.Count > 0) {
                 int n = selectedCellCollection[0].RowIndex;
-                if (parameters[n].type != (int)paramType.kPopup) {
+                if (parameters[n].type != (int)DRParameter.DRParameterType.typePopup) {
                     if (e.Control.GetType() == test.GetType()) {
                         ((ComboBox)e.Control).DropDownStyle = ComboBoxStyle.DropDown;
                     }
@@ -224,7 +224,9 @@ namespace PostHaste
                     // Assumes the registry subkeys under Parameters are returned in the same order
                     // as populateParameters, so subkey n belongs to parameter n.
                     if (paramsRoot.SubKeyCount >= n) {
-                        RegistryKey settings = paramsRoot.OpenSubKey(paramsRoot.GetSubKeyNames()[n], true);
+                        string[] paramNames = paramsRoot.GetSubKeyNames();
+                        Array.Sort(paramNames);
+                        RegistryKey settings = paramsRoot.OpenSubKey(paramNames[n], true);
                         p.SaveSettings(settings);
                         settings.Close();
                     }
@@ -722,7 +724,9 @@ namespace PostHaste
                     }
                     RegistryKey paramsRoot = Registry.CurrentUser.CreateSubKey(@"Software\RalleNia\Post Haste\Parameters");
                     if (paramsRoot.SubKeyCount >= index) {
-                        RegistryKey settings = paramsRoot.OpenSubKey(paramsRoot.GetSubKeyNames()[index], true);
+                        string[] paramNames = paramsRoot.GetSubKeyNames();
+                        Array.Sort(paramNames);
+                        RegistryKey settings = paramsRoot.OpenSubKey(paramNames[index], true);
                         p.SaveSettings(settings);
                         settings.Close();
                     }
@@ -1118,7 +1122,7 @@ namespace PostHaste
                     restoreDefaultTemplates();
                 }
 
-                Module1.populateParameters(true);
+                Module1.renumberParameters(Module1.populateParameters(true));
                 Module1.updateDynamicParameters();
                 refreshParameters();
                 refreshTemplateList();
@@ -1189,7 +1193,7 @@ namespace PostHaste
                     }
                     // A popup cell replaces any history cell set just above, so for a popup
                     // parameter the history cell is discarded.
-                    if (param.type == (int)paramType.kPopup) {
+                    if (param.type == (int)DRParameter.DRParameterType.typePopup) {
                         DataGridViewComboBoxCell popupCell = new DataGridViewComboBoxCell();
                         char[] delimiters = new char[1];
                         delimiters[0] = ',';
@@ -1217,7 +1221,7 @@ namespace PostHaste
                     // The value is written when it is non-empty, or when the cell is a plain text
                     // cell. An empty value is left off combo cells because a combo cell's value
                     // must be one of its Items.
-                    if (val.Length != 0 || (!param.historyEnabled && param.type != (int)paramType.kPopup)) {
+                    if (val.Length != 0 || (!param.historyEnabled && param.type != (int)DRParameter.DRParameterType.typePopup)) {
                         dgvProject.Rows[i].Cells[1].Value = val;
                     }
                     if (param.locked) {
@@ -1318,9 +1322,8 @@ namespace PostHaste
                         }
                         else {
                             // Otherwise, parameter variables in the name are replaced. A changed
-                            // name means a move. An empty result means the item is deleted.
-                            // Directory.Delete is not recursive, so a non-empty folder throws, and
-                            // the catch below ends the whole pass.
+                            // name means a move. An empty result means the item is deleted, a
+                            // folder together with its contents.
                             newName = Module1.DRReplaceVariablesInString(parentName, parameters);
                             if (newName != "") {
                                 if (newName != parentName) {
@@ -1339,7 +1342,7 @@ namespace PostHaste
                             } else {
                                 DRLog.Log.Append(String.Format("Variable is blank - removing {0}...", fileNames[i]));
                                 if (j == 0) {
-                                    Directory.Delete(fileNames[i]);
+                                    Directory.Delete(fileNames[i], true);
                                 }
                                 else {
                                     File.Delete(fileNames[i]);
@@ -1357,6 +1360,37 @@ namespace PostHaste
             }
         }
         
+        /// <summary>
+        /// Runs on the worker thread that btnCreate_Click starts, with the template's name and
+        /// the project folder's path.
+        /// </summary>
+        private void createNewProjectOnThread(object data) {
+            try {
+                string[] args = (string[])data;
+                string templateName = args[0];
+                string projectPath = args[1];
+                string templatePath = Path.ChangeExtension(Path.Combine(Module1.DRPostHasteTemplateFolder(), templateName), "pht");
+                DRLog.Log.Append(String.Format("Creating project {0} from template {1}...", projectPath, templateName));
+                Module1.DRCopyDirectory(Path.Combine(templatePath, "Files"), projectPath);
+                renameTemplateFiles(projectPath, templateName);
+                updateFileTimestamps(projectPath);
+                Module1.incrementParameters();
+
+                RegistryKey recentProjects = Registry.CurrentUser.CreateSubKey(@"Software\RalleNia\Post Haste\Recent Projects");
+                recentProjects.SetValue(projectPath, projectPath);
+                recentProjects.Close();
+
+                this.Invoke(new DelegateThreadTask(delegate {
+                    refreshParameters();
+                    populateRecentProjects();
+                }));
+            } catch (Exception ex) {
+                DRLog.Log.Append(String.Format("Error creating project - {0}", ex.Message));
+                Console.WriteLine(String.Format("Error creating project - {0}", ex.Message));
+                MessageBox.Show(String.Format("Error creating project - {0}", ex.Message));
+            }
+        }
+
         /// <summary>
         /// Sets creation, access and write times of the folder and everything inside it,
         /// recursively, to the same moment.
