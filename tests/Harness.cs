@@ -87,7 +87,7 @@ public abstract class Harness : IDisposable
 			Boxes.Add(text.GetValue(form).ToString());
 			Button[] buttons = form.Controls.OfType<Button>().ToArray();
 			DialogResult wanted = answers.Count > 0 ? answers.Dequeue() : DialogResult.No;
-			(buttons.FirstOrDefault(b => b.DialogResult == wanted) ?? buttons.First()).PerformClick();
+			(buttons.FirstOrDefault(b => b.Text.Replace("&", "") == wanted.ToString()) ?? buttons.First()).PerformClick();
 		}
 	}
 
@@ -124,7 +124,8 @@ public abstract class Harness : IDisposable
 	protected static void Click(object owner, string field)
 	{
 		object item = owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-		if (item is Button) { ((Button)item).PerformClick(); } else { ((ToolStripItem)item).PerformClick(); }
+		// A button takes the focus when clicked, which ends any edit in progress.
+		if (item is Button) { ((Button)item).Focus(); Application.DoEvents(); ((Button)item).PerformClick(); } else { ((ToolStripItem)item).PerformClick(); }
 		Application.DoEvents();
 	}
 
