@@ -184,7 +184,7 @@ namespace PostHaste
             this.chkStrictNaming.Size = new System.Drawing.Size(400, 17);
             this.chkStrictNaming.TabIndex = 8;
             this.chkStrictNaming.Tag = "strictNaming";
-            this.chkStrictNaming.Text = "Strict naming (letters, digits, - and _ only)";
+            this.chkStrictNaming.Text = "Strict naming (only letters, digits, hyphens and underscores)";
             this.chkStrictNaming.UseVisualStyleBackColor = true;
             this.chkStrictNaming.CheckedChanged += new System.EventHandler(this.setting_Changed);
             // 
