@@ -536,7 +536,9 @@ internal class Module1
 			return null;
 		}
 
-		return Directory.GetDirectories(DRPostHasteTemplateFolder(), "*.pht");
+		string[] templates = Directory.GetDirectories(DRPostHasteTemplateFolder(), "*.pht");
+		Array.Sort(templates);
+		return templates;
 	} //postHasteTemplates
 
 	///<summary>DRPostHasteTemplateFolder</summary>

@@ -17,6 +17,8 @@ public abstract class Harness : IDisposable
 {
 	static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
 	static readonly Queue<DialogResult> answers = new Queue<DialogResult>();
+	static readonly Queue<string[]> choices = new Queue<string[]>();
+	static int dialogTicks;
 	protected static readonly List<string> Boxes = new List<string>();
 	protected static readonly string Home = Environment.GetEnvironmentVariable("HOME");
 	protected static readonly string TemplateFolder = Path.Combine(Home, "RalleNia/Post Haste/Templates");
@@ -48,6 +50,7 @@ public abstract class Harness : IDisposable
 			WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9");
 			Boxes.Clear();
 			answers.Clear();
+			choices.Clear();
 		});
 	}
 
@@ -79,9 +82,32 @@ public abstract class Harness : IDisposable
 		foreach (DialogResult result in results) { answers.Enqueue(result); }
 	}
 
+	/// <summary>What the next file or folder dialog chooses before OK is clicked.</summary>
+	protected static void Choose(params string[] paths)
+	{
+		choices.Enqueue(paths);
+	}
+
 	static void AnswerBoxes()
 	{
 		foreach (Form form in Application.OpenForms.Cast<Form>().ToArray()) {
+			FieldInfo dialog = form.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance);
+			// A file dialog is answered once it has settled: closing it while its file view still
+			// loads deadlocks Mono.
+			if (dialog != null && form.Visible && choices.Count > 0 && ++dialogTicks > 20) {
+				dialogTicks = 0;
+				object owner = dialog.GetValue(form);
+				string[] paths = choices.Dequeue();
+				BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+				if (owner is FolderBrowserDialog) {
+					typeof(FolderBrowserDialog).GetField("selectedPath", flags).SetValue(owner, paths[0]);
+					((Button)typeof(FolderBrowserDialog).GetField("okButton", flags).GetValue(owner)).PerformClick();
+				} else {
+					((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(owner)).Text = "\"" + string.Join("\" \"", paths) + "\"";
+					((Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(owner)).PerformClick();
+				}
+				continue;
+			}
 			FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
 			if (text == null || !form.Visible) { continue; }
 			Boxes.Add(text.GetValue(form).ToString());
@@ -119,6 +145,21 @@ public abstract class Harness : IDisposable
 	protected static object Call(object owner, string method, params object[] args)
 	{
 		return owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
+	}
+
+	/// <summary>Raises a control's event through its protected On... method.</summary>
+	protected static void Raise(Control control, string method, EventArgs args)
+	{
+		control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { args.GetType() }, null).Invoke(control, new object[] { args });
+		Application.DoEvents();
+	}
+
+	protected static frmMain StartOnTemplates()
+	{
+		frmMain main = StartMain();
+		Get<TabControl>(main, "tabControl").SelectedIndex = 1;
+		Application.DoEvents();
+		return main;
 	}
 
 	protected static void Click(object owner, string field)

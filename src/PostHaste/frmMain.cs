@@ -604,6 +604,7 @@ namespace PostHaste
                         }
                     }
                     node.Tag = path;
+                    node.Text = Path.GetFileName(path);
                     if (containerNode == null) {
                         tvTemplateBrowser.Nodes.Add(node);
                     }
