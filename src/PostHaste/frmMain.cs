@@ -1049,6 +1049,8 @@ namespace PostHaste
             Assembly asm = Assembly.GetExecutingAssembly();
             string destPath = Module1.DRUniqueNameForFile(String.Format("{0}\\{1} Logs.zip", Module1.DRDesktopDirectory(), asm.GetName().Name));
             try {
+                // Mono creates no Desktop folder of its own.
+                Directory.CreateDirectory(Module1.DRDesktopDirectory());
                 zip = new ZipFile();
                 // Up to five rotated logs, numbered 1 to 5, are zipped. ReadWrite sharing lets
                 // them be read while the logger may still hold them open.
