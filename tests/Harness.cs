@@ -175,6 +175,13 @@ public abstract class Harness : IDisposable
 		return grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[column].Value)).ToArray();
 	}
 
+	internal static void SetParameter(int index, Action<DRParameter> change)
+	{
+		DRParameter[] parameters = Module1.populateParameters(false);
+		change(parameters[index]);
+		Module1.renumberParameters(parameters);
+	}
+
 	protected static void SetSetting(string name, object value)
 	{
 		RegistryKey settings = Registry.CurrentUser.CreateSubKey(@"Software\RalleNia\Post Haste");

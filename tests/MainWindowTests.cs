@@ -9,13 +9,6 @@ using Xunit;
 
 public class MainWindowTests : Harness
 {
-	static void SetParameter(int index, Action<DRParameter> change)
-	{
-		DRParameter[] parameters = Module1.populateParameters(false);
-		change(parameters[index]);
-		Module1.renumberParameters(parameters);
-	}
-
 	/// <summary>Types a value into a grid cell as a user does: edit, type, move on.</summary>
 	static void Type(DataGridView grid, int row, string text)
 	{

@@ -19,13 +19,6 @@ public class ProjectTests : Harness
 		return StartMain();
 	}
 
-	static void SetParameter(int index, Action<DRParameter> change)
-	{
-		DRParameter[] parameters = Module1.populateParameters(false);
-		change(parameters[index]);
-		Module1.renumberParameters(parameters);
-	}
-
 	static void CreateProject(frmMain main)
 	{
 		Click(main, "btnCreate");

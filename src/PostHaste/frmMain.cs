@@ -221,8 +221,8 @@ namespace PostHaste
                         p.value = val;
                     }
                     RegistryKey paramsRoot = Registry.CurrentUser.CreateSubKey(@"Software\RalleNia\Post Haste\Parameters");
-                    // Assumes the registry subkeys under Parameters are returned in the same order
-                    // as populateParameters, so subkey n belongs to parameter n.
+                    // The subkey names under Parameters are sorted as in populateParameters, so
+                    // subkey n belongs to parameter n.
                     if (paramsRoot.SubKeyCount >= n) {
                         string[] paramNames = paramsRoot.GetSubKeyNames();
                         Array.Sort(paramNames);
