@@ -22,6 +22,8 @@ public abstract class Harness : IDisposable
 	protected static readonly List<string> Boxes = new List<string>();
 	protected static readonly string Home = Environment.GetEnvironmentVariable("HOME");
 	protected static readonly string TemplateFolder = Path.Combine(Home, "RalleNia/Post Haste/Templates");
+	// In Windows form, as the program keeps it: MONO_IOMAP maps the backslashes.
+	protected static readonly string Projects = Path.Combine(Home, "work/projects").Replace('/', '\\');
 
 	static Harness()
 	{
@@ -135,6 +137,13 @@ public abstract class Harness : IDisposable
 		main.Show();
 		Application.DoEvents();
 		return main;
+	}
+
+	/// <summary>Clicks Create Project and pumps until the worker has listed the new project.</summary>
+	protected static void CreateProject(frmMain main)
+	{
+		Click(main, "btnCreate");
+		PumpUntil(() => Get<ToolStripMenuItem>(main, "recentProjectsToolStripMenuItem").Enabled);
 	}
 
 	protected static T Get<T>(object owner, string field)

@@ -21,11 +21,10 @@ public class OptionsTests : Harness
 			frmMain main = StartMain();
 			frmOptions options = OpenPreferences(main);
 			Assert.Equal("_", Get<TextBox>(options, "txtSeparatorChar").Text);
-			string projects = Path.Combine(Home, "work/projects").Replace('/', '\\');
 			Get<TextBox>(options, "txtSeparatorChar").Text = "-";
 			Get<TextBox>(options, "txtDateFormat").Text = "yyyyMMdd";
 			Get<CheckBox>(options, "chkUsesFixedLocation").Checked = true;
-			Get<TextBox>(options, "txtProjectDirectory").Text = projects;
+			Get<TextBox>(options, "txtProjectDirectory").Text = Projects;
 			options.Close();
 			Application.DoEvents();
 
@@ -33,9 +32,8 @@ public class OptionsTests : Harness
 			Assert.Equal("-", settings.GetValue("separatorChar"));
 			Assert.Equal(1, settings.GetValue("usesFixedLocation"));
 			settings.Close();
-			Click(main, "btnCreate");
-			PumpUntil(() => Get<ToolStripMenuItem>(main, "recentProjectsToolStripMenuItem").Enabled);
-			Assert.True(Directory.Exists(Path.Combine(projects, "0001-Client-Project-" + DateTime.Now.ToString("yyyyMMdd") + "-" + Environment.UserName)));
+			CreateProject(main);
+			Assert.True(Directory.Exists(Path.Combine(Projects, "0001-Client-Project-" + DateTime.Now.ToString("yyyyMMdd") + "-" + Environment.UserName)));
 		});
 	}
 

@@ -8,8 +8,6 @@ using Xunit;
 
 public class ProjectTests : Harness
 {
-	// In Windows form, as the program keeps it: MONO_IOMAP maps the backslashes.
-	static readonly string Projects = Path.Combine(Home, "work/projects").Replace('/', '\\');
 	static readonly string Today = DateTime.Now.ToString("yyyy-MM-dd");
 
 	static frmMain StartWithFixedLocation()
@@ -17,12 +15,6 @@ public class ProjectTests : Harness
 		SetSetting("usesFixedLocation", 1);
 		SetSetting("projectDirectory", Projects);
 		return StartMain();
-	}
-
-	static void CreateProject(frmMain main)
-	{
-		Click(main, "btnCreate");
-		PumpUntil(() => Get<ToolStripMenuItem>(main, "recentProjectsToolStripMenuItem").Enabled);
 	}
 
 	[Fact]
