@@ -66,6 +66,35 @@ public class TemplateTests : Harness
 	}
 
 	[Fact]
+	public void AddedTemplateTakesTypedName()
+	{
+		OnUI(() => {
+			frmMain main = StartOnTemplates();
+			Click(main, "btnTemplateAdd");
+			ListView list = Get<ListView>(main, "lstTemplates");
+			// Mono's label editor, as BeginEdit shows it for typing.
+			TextBox editor = Get<TextBox>(Get<Control>(list, "item_control"), "edit_text_box");
+			editor.Text = "Photo Shoot";
+			Raise(editor, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+			Assert.Equal(new[] { "Photo Shoot", "Standard Project" }, Listed(main));
+		});
+	}
+
+	[Fact]
+	public void RefreshSelectsDefaultAmongAlikeNames()
+	{
+		OnUI(() => {
+			Directory.CreateDirectory(Path.Combine(TemplateFolder, "Wedding.pht/Files/Ceremony"));
+			Directory.CreateDirectory(Path.Combine(TemplateFolder, "Wedding 2.pht/Files/Reception"));
+			SetSetting("defaultTemplate", "Wedding");
+			frmMain main = StartOnTemplates();
+			main.refreshTemplateList();
+			Assert.Equal("Wedding", Get<ListView>(main, "lstTemplates").SelectedItems[0].Text);
+			Node(main, "Ceremony");
+		});
+	}
+
+	[Fact]
 	public void TemplateIsRemovedOnlyAfterYes()
 	{
 		OnUI(() => {

@@ -302,6 +302,7 @@ namespace PostHaste
                 ListViewItem lvi = new ListViewItem(Path.GetFileNameWithoutExtension(name));
                 lvi.Tag = Path.GetFileNameWithoutExtension(name);
                 lstTemplates.Items.Add(lvi);
+                lvi.Selected = true;
                 lvi.BeginEdit();
                 refreshTemplateDropDown();
             } catch (Exception ex) {
@@ -1488,10 +1489,10 @@ namespace PostHaste
                         // is set, it is the last-used one. If neither is set, it is the first in
                         // the list.
                         if ((defaultTemplate.Length > 0 && name == defaultTemplate) || ((defaultTemplate.Length == 0 && lastTemplate.Length > 0 && name == lastTemplate))|| (defaultTemplate.Length == 0 && lastTemplate.Length == 0 && i == 0)) {
-                            lstTemplates.Items[i].EnsureVisible();
-                            lstTemplates.Items[i].Selected = true;
-                            lstTemplates.Items[i].Focused = true;
-                            loadFilesForTemplate(lstTemplates.Items[i].Text);
+                            item.EnsureVisible();
+                            item.Selected = true;
+                            item.Focused = true;
+                            loadFilesForTemplate(item.Text);
                         }
                         settingsRoot.Close();
                     }
