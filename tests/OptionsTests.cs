@@ -70,4 +70,25 @@ public class OptionsTests : Harness
 			Assert.IsType<DataGridViewTextBoxCell>(projectGrid.Rows[1].Cells[1]);
 		});
 	}
+
+	[Fact]
+	public void TypeChosenInItsListIsSaved()
+	{
+		OnUI(() => {
+			frmMain main = StartMain();
+			frmOptions options = OpenPreferences(main);
+			Get<TabControl>(options, "tabOptions").SelectedIndex = 1;
+			Application.DoEvents();
+			DataGridView grid = Get<DataGridView>(options, "dgvParameters");
+			grid.CurrentCell = grid.Rows[1].Cells[1];
+			grid.BeginEdit(true);
+			Application.DoEvents();
+			ComboBox list = (ComboBox)grid.EditingControl;
+			Assert.True(list.Focused);
+			list.SelectedIndex = (int)DRParameter.DRParameterType.typePopup;
+			// What a click on the item in the open list raises.
+			Raise(list, "OnSelectionChangeCommitted", EventArgs.Empty);
+			Assert.Equal((int)DRParameter.DRParameterType.typePopup, Module1.populateParameters(false)[1].type);
+		});
+	}
 }

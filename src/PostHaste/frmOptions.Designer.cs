@@ -272,6 +272,7 @@ namespace PostHaste
             this.dgvParameters.TabIndex = 0;
             this.dgvParameters.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvParameters_CellValueChanged);
             this.dgvParameters.CurrentCellDirtyStateChanged += new System.EventHandler(this.dgvParameters_CurrentCellDirtyStateChanged);
+            this.dgvParameters.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.dgvParameters_EditingControlShowing);
             // 
             // colName
             // 

@@ -11,6 +11,9 @@ namespace PostHaste
 
         public frmOptions() {
             InitializeComponent();
+            // Made before any edit: under Mono the grid ends its edit, saving an empty type, when
+            // the first type list it shows makes the form's binding context.
+            BindingContext = new BindingContext();
         }
 
         #region General tab
@@ -106,6 +109,23 @@ namespace PostHaste
             if (dgvParameters.CurrentCell is DataGridViewCheckBoxCell || dgvParameters.CurrentCell is DataGridViewComboBoxCell) {
                 dgvParameters.CommitEdit(DataGridViewDataErrorContexts.Commit);
             }
+        }
+
+        /// <summary>
+        /// Under Mono the type list neither takes the focus nor hands a clicked choice to the cell:
+        /// the grid would take the arrow keys to move on, and a click would not be saved.
+        /// </summary>
+        private void dgvParameters_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e) {
+            ComboBox typeList = e.Control as ComboBox;
+            if (typeList == null)
+                return;
+            typeList.SelectionChangeCommitted -= typeList_SelectionChangeCommitted;
+            typeList.SelectionChangeCommitted += typeList_SelectionChangeCommitted;
+            BeginInvoke(new MethodInvoker(delegate { typeList.Focus(); }));
+        }
+
+        private void typeList_SelectionChangeCommitted(object sender, EventArgs e) {
+            dgvParameters.CommitEdit(DataGridViewDataErrorContexts.Commit);
         }
 
         private void btnParamAdd_Click(object sender, EventArgs e) {
