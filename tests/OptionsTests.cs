@@ -38,6 +38,24 @@ public class OptionsTests : Harness
 	}
 
 	[Fact]
+	public void ProjectFolderChosenWithBrowseIsUsed()
+	{
+		OnUI(() => {
+			frmMain main = StartMain();
+			frmOptions options = OpenPreferences(main);
+			string chosen = Path.Combine(Home, "work/chosen");
+			Directory.CreateDirectory(chosen);
+			Get<CheckBox>(options, "chkUsesFixedLocation").Checked = true;
+			Choose(chosen);
+			Click(options, "btnProjectDirectory");
+			options.Close();
+			Application.DoEvents();
+			CreateProject(main);
+			Assert.Single(Directory.GetDirectories(chosen));
+		});
+	}
+
+	[Fact]
 	public void ParametersAreAddedEditedMovedAndRemoved()
 	{
 		OnUI(() => {

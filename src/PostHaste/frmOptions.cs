@@ -56,7 +56,9 @@ namespace PostHaste
             FolderBrowserDialog folderDialog = new FolderBrowserDialog();
             folderDialog.SelectedPath = target.Text;
             if (folderDialog.ShowDialog() == DialogResult.OK) {
-                target.Text = folderDialog.SelectedPath;
+                // In Windows form, as the rest of the program keeps paths: a chosen project folder
+                // passes through DRSanitizeFilename, which drops "/".
+                target.Text = folderDialog.SelectedPath.Replace('/', '\\');
             }
         }
 
