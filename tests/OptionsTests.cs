@@ -109,4 +109,22 @@ public class OptionsTests : Harness
 			Assert.Equal((int)DRParameter.DRParameterType.typePopup, Module1.populateParameters(false)[1].type);
 		});
 	}
+
+	[Fact]
+	public void BoxTickedLastBeforeClosingIsSaved()
+	{
+		OnUI(() => {
+			frmMain main = StartMain();
+			frmOptions options = OpenPreferences(main);
+			Get<TabControl>(options, "tabOptions").SelectedIndex = 1;
+			Application.DoEvents();
+			DataGridView grid = Get<DataGridView>(options, "dgvParameters");
+			grid.CurrentCell = grid.Rows[2].Cells[9];
+			// What a click on Project Name's Cannot be empty box does.
+			Call(grid.CurrentCell, "OnContentClick", new DataGridViewCellEventArgs(9, 2));
+			options.Close();
+			Application.DoEvents();
+			Assert.True(Module1.populateParameters(false)[2].cannotBeEmpty);
+		});
+	}
 }

@@ -63,6 +63,9 @@ namespace PostHaste
         }
 
         private void frmOptions_FormClosed(object sender, FormClosedEventArgs e) {
+            // Saves a cell still in its edit: under Mono a ticked box or typed text is committed
+            // only when the edit ends.
+            dgvParameters.EndEdit();
             Module1.updateDynamicParameters();
             frmMain owner = (frmMain)Owner;
             owner.refreshParameters();
