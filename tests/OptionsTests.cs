@@ -14,6 +14,13 @@ public class OptionsTests : Harness
 		return Application.OpenForms.OfType<frmOptions>().Single();
 	}
 
+	static DataGridView OpenParameters(frmOptions options)
+	{
+		Get<TabControl>(options, "tabOptions").SelectedIndex = 1;
+		Application.DoEvents();
+		return Get<DataGridView>(options, "dgvParameters");
+	}
+
 	[Fact]
 	public void GeneralSettingsReachRegistryAndNextProject()
 	{
@@ -61,8 +68,7 @@ public class OptionsTests : Harness
 		OnUI(() => {
 			frmMain main = StartMain();
 			frmOptions options = OpenPreferences(main);
-			Get<TabControl>(options, "tabOptions").SelectedIndex = 1;
-			DataGridView grid = Get<DataGridView>(options, "dgvParameters");
+			DataGridView grid = OpenParameters(options);
 
 			Click(options, "btnParamAdd");
 			grid.Rows[5].Cells[0].Value = "Status";
@@ -95,9 +101,7 @@ public class OptionsTests : Harness
 		OnUI(() => {
 			frmMain main = StartMain();
 			frmOptions options = OpenPreferences(main);
-			Get<TabControl>(options, "tabOptions").SelectedIndex = 1;
-			Application.DoEvents();
-			DataGridView grid = Get<DataGridView>(options, "dgvParameters");
+			DataGridView grid = OpenParameters(options);
 			grid.CurrentCell = grid.Rows[1].Cells[1];
 			grid.BeginEdit(true);
 			Application.DoEvents();
@@ -116,9 +120,7 @@ public class OptionsTests : Harness
 		OnUI(() => {
 			frmMain main = StartMain();
 			frmOptions options = OpenPreferences(main);
-			Get<TabControl>(options, "tabOptions").SelectedIndex = 1;
-			Application.DoEvents();
-			DataGridView grid = Get<DataGridView>(options, "dgvParameters");
+			DataGridView grid = OpenParameters(options);
 			grid.CurrentCell = grid.Rows[2].Cells[9];
 			// What a click on Project Name's Cannot be empty box does.
 			Call(grid.CurrentCell, "OnContentClick", new DataGridViewCellEventArgs(9, 2));
