@@ -83,7 +83,7 @@ class DRLog
 			
 			// Lines of 250 characters or more are not flushed here. They stay buffered until a
 			// later short line or Flush.
-			if(logLine.Length < 250)
+			if(fileStream != null && logLine.Length < 250)
 			{
 				fileStream.Flush();
 			}

@@ -37,7 +37,9 @@ internal class Module1
 
 			string[] directories = System.IO.Directory.GetDirectories(source);
 			for (int i = 0; i < directories.Length; ++i) {
-				DRCopyDirectory(directories[i], System.IO.Path.Combine(dest, System.IO.Path.GetFileName(directories[i])));
+				if (!DRCopyDirectory(directories[i], System.IO.Path.Combine(dest, System.IO.Path.GetFileName(directories[i])))) {
+					return false;
+				}
 			}
 
 			string[] files = System.IO.Directory.GetFiles(source);
@@ -270,6 +272,7 @@ internal class Module1
 		filename = filename.Replace("*", "");
 		filename = filename.Replace("\"", "");
 		filename = filename.Replace("<", "");
+		filename = filename.Replace("|", "");
 		return filename.Replace(">", "");
 	} //DRSanitizeFilename
 
@@ -544,7 +547,10 @@ internal class Module1
 	///<summary>DRPostHasteTemplateFolder</summary>
 	internal static string DRPostHasteTemplateFolder()
 	{
-		return Registry.CurrentUser.CreateSubKey("Software\\RalleNia\\Post Haste").GetValue("templateDirectory", Path.Combine(DRDocumentsDirectory(), "RalleNia\\Post Haste\\Templates")).ToString();
+		RegistryKey regKey = Registry.CurrentUser.CreateSubKey("Software\\RalleNia\\Post Haste");
+		string templateDirectory = regKey.GetValue("templateDirectory", Path.Combine(DRDocumentsDirectory(), "RalleNia\\Post Haste\\Templates")).ToString();
+		regKey.Close();
+		return templateDirectory;
 	} //DRPostHasteTemplateFolder
 
 	///<summary>updateDynamicParameters</summary>

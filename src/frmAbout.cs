@@ -118,11 +118,13 @@ public class frmAbout : System.Windows.Forms.Form
                 if(ico != null)
                 {
                     System.Drawing.Bitmap icon = ico.ToBitmap();
+                    ico.Dispose();
                     if(icon != null)
                     {
                         picIcon.Image = icon;
                     }
                 }
+                file.Close();
             }
             
             lblAppName.Text = thisExe.GetName().Name;

@@ -46,6 +46,17 @@ public class RulesTests : Harness
 		Assert.Equal(Path.Combine(work, "Promo 2.pht"), Module1.DRUniqueNameForDirectory(folder));
 	}
 
+	[Fact]
+	public void CopyOfFolderFailsWhenASubfolderFails()
+	{
+		string work = Path.Combine(Home, "work");
+		Directory.CreateDirectory(Path.Combine(work, "Source/Media"));
+		File.WriteAllText(Path.Combine(work, "Source/Media/readme.txt"), "new");
+		Directory.CreateDirectory(Path.Combine(work, "Dest/Media"));
+		File.WriteAllText(Path.Combine(work, "Dest/Media/readme.txt"), "old");
+		Assert.False(Module1.DRCopyDirectory(Path.Combine(work, "Source"), Path.Combine(work, "Dest")));
+	}
+
 	static void AssertSelected(string template)
 	{
 		frmMain main = StartOnTemplates();

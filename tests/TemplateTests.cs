@@ -282,7 +282,15 @@ public class TemplateTests : Harness
 			DataObject data = new DataObject("System.Windows.Forms.TreeNode", Node(main, "Media"));
 			Raise(tree, "OnDragDrop", Drop(data, tree, new System.Drawing.Point(target.X + 2, target.Y + target.Height / 2)));
 			Assert.True(File.Exists(Path.Combine(Files, "Documents/Media/readme.txt")));
-			Assert.Contains("Media", documents.Nodes.Cast<TreeNode>().Select(n => n.Text));
+			TreeNode media = documents.Nodes.Cast<TreeNode>().Single(n => n.Text == "Media");
+			Assert.True(File.Exists(media.Nodes[0].Tag.ToString()));
+
+			// Dropped where they already sit, at the root or onto their own folder, items stay.
+			data = new DataObject("System.Windows.Forms.TreeNode", Node(main, "[Client] Deliverables"));
+			Raise(tree, "OnDragDrop", Drop(data, tree, new System.Drawing.Point(5, tree.ClientSize.Height - 5)));
+			data = new DataObject("System.Windows.Forms.TreeNode", media);
+			Raise(tree, "OnDragDrop", Drop(data, tree, new System.Drawing.Point(target.X + 2, target.Y + target.Height / 2)));
+			Assert.Equal(new[] { "Documents", "Media", "[Client] Deliverables" }, Directory.GetDirectories(Files, "*", SearchOption.AllDirectories).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal).ToArray());
 		});
 	}
 }

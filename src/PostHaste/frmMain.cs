@@ -223,7 +223,7 @@ namespace PostHaste
                     RegistryKey paramsRoot = Registry.CurrentUser.CreateSubKey(@"Software\RalleNia\Post Haste\Parameters");
                     // The subkey names under Parameters are sorted as in populateParameters, so
                     // subkey n belongs to parameter n.
-                    if (paramsRoot.SubKeyCount >= n) {
+                    if (paramsRoot.SubKeyCount > n) {
                         string[] paramNames = paramsRoot.GetSubKeyNames();
                         Array.Sort(paramNames);
                         RegistryKey settings = paramsRoot.OpenSubKey(paramNames[n], true);
@@ -673,7 +673,9 @@ namespace PostHaste
             if (MessageBox.Show("Are you sure you wish to reset all of your settings to their defaults?", "Confirmation", MessageBoxButtons.YesNo) == DialogResult.Yes) {
                 // Removes every stored setting. With false as the second argument, no exception is
                 // thrown if the key is missing.
-                Registry.CurrentUser.OpenSubKey(@"Software\RalleNia", true).DeleteSubKeyTree("Post Haste", false);
+                RegistryKey ralleNia = Registry.CurrentUser.OpenSubKey(@"Software\RalleNia", true);
+                ralleNia.DeleteSubKeyTree("Post Haste", false);
+                ralleNia.Close();
                 refreshParameters();
                 refreshTemplateDropDown();
                 refreshTemplateList();
@@ -725,7 +727,7 @@ namespace PostHaste
                         p.value = "";
                     }
                     RegistryKey paramsRoot = Registry.CurrentUser.CreateSubKey(@"Software\RalleNia\Post Haste\Parameters");
-                    if (paramsRoot.SubKeyCount >= index) {
+                    if (paramsRoot.SubKeyCount > index) {
                         string[] paramNames = paramsRoot.GetSubKeyNames();
                         Array.Sort(paramNames);
                         RegistryKey settings = paramsRoot.OpenSubKey(paramNames[index], true);
@@ -880,8 +882,9 @@ namespace PostHaste
                 // result is the folder of the dragged item itself, or its containing folder if it
                 // is a file.
                 string draggedNodeFolderPath = folderForNode(draggedNode, draggedNodePath);
-                // Dropping into the folder the item already sits in does nothing.
-                if (draggedNodeFolderPath == destFolderPath) {
+                // Dropping a folder onto itself, or into the folder the item already sits in (its
+                // parent node's folder, or the template's Files folder at the root), does nothing.
+                if (draggedNodeFolderPath == destFolderPath || folderForNode(draggedNode.Parent, templateName) == destFolderPath) {
                     return;
                 }
                 if (containerName != null) {
@@ -895,6 +898,8 @@ namespace PostHaste
                 if (Module1.DRIsDirectory(draggedNodePath)) {
                     path = Module1.DRUniqueNameForDirectory(path);
                     Directory.Move(draggedNodePath, path);
+                    // The children are read again from the new place, so their tags hold the new paths.
+                    populateChildNodesForParent(draggedNode, path);
                 } else {
                     path = Module1.DRUniqueNameForFile(path);
                     File.Move(draggedNodePath, path);
@@ -1058,8 +1063,8 @@ namespace PostHaste
                 for (int i = 1; i <= 5; i++) {
                     string path = String.Format("{0}\\RalleNia\\Logs\\{1}.{2}.log", Module1.DRAppDataDirectory(), asm.GetName().Name, i);
                     if (File.Exists(path)) {
-                        FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-                        zip.AddEntry(Path.GetFileName(path), fs);
+                        // Each log is opened as the zip is saved and closed once it is written.
+                        zip.AddEntry(Path.GetFileName(path), delegate(string name) { return new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite); }, delegate(string name, Stream fs) { fs.Close(); });
                     }
                 }
                 zip.Save(destPath);
@@ -1361,6 +1366,7 @@ namespace PostHaste
                 ex = e;
                 DRLog.Log.Append(String.Format("Error replacing variables - {0}", ex.Message));
                 Console.WriteLine(String.Format("Error replacing variables - {0}", ex.Message));
+                MessageBox.Show(String.Format("Error replacing variables - {0}", ex.Message));
             }
         }
         
@@ -1560,6 +1566,7 @@ namespace PostHaste
                 tvTemplateBrowser.ExpandAll();
             }
             catch (Exception ex) {
+                tvTemplateBrowser.EndUpdate();
                 DRLog.Log.Append(String.Format("Error populating template files - {0}", ex.Message));
                 Console.WriteLine(String.Format("Error populating template files - {0}", ex.Message));
             }
@@ -1630,6 +1637,9 @@ namespace PostHaste
                             i--;
                         } while (i >= 0);
                     }
+                }
+                if (recentProjectsRoot != null) {
+                    recentProjectsRoot.Close();
                 }
                 // The Clear item and the enabled state only appear when at least one project is
                 // listed.
