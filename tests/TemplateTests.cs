@@ -279,17 +279,16 @@ public class TemplateTests : Harness
 			TreeView tree = Get<TreeView>(main, "tvTemplateBrowser");
 			TreeNode documents = Node(main, "Documents");
 			System.Drawing.Rectangle target = documents.Bounds;
-			DataObject data = new DataObject("System.Windows.Forms.TreeNode", Node(main, "Media"));
-			Raise(tree, "OnDragDrop", Drop(data, tree, new System.Drawing.Point(target.X + 2, target.Y + target.Height / 2)));
+			System.Drawing.Point onDocuments = new System.Drawing.Point(target.X + 2, target.Y + target.Height / 2);
+			Action<TreeNode, System.Drawing.Point> drag = (node, at) => Raise(tree, "OnDragDrop", Drop(new DataObject("System.Windows.Forms.TreeNode", node), tree, at));
+			drag(Node(main, "Media"), onDocuments);
 			Assert.True(File.Exists(Path.Combine(Files, "Documents/Media/readme.txt")));
 			TreeNode media = documents.Nodes.Cast<TreeNode>().Single(n => n.Text == "Media");
 			Assert.True(File.Exists(media.Nodes[0].Tag.ToString()));
 
 			// Dropped where they already sit, at the root or onto their own folder, items stay.
-			data = new DataObject("System.Windows.Forms.TreeNode", Node(main, "[Client] Deliverables"));
-			Raise(tree, "OnDragDrop", Drop(data, tree, new System.Drawing.Point(5, tree.ClientSize.Height - 5)));
-			data = new DataObject("System.Windows.Forms.TreeNode", media);
-			Raise(tree, "OnDragDrop", Drop(data, tree, new System.Drawing.Point(target.X + 2, target.Y + target.Height / 2)));
+			drag(Node(main, "[Client] Deliverables"), new System.Drawing.Point(5, tree.ClientSize.Height - 5));
+			drag(media, onDocuments);
 			Assert.Equal(new[] { "Documents", "Media", "[Client] Deliverables" }, Directory.GetDirectories(Files, "*", SearchOption.AllDirectories).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal).ToArray());
 		});
 	}
