@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Diagnostics;
 using System.IO;
-using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -12,7 +11,6 @@ using Microsoft.Win32;
 internal class Module1
 {
 	///<summary>DRCopyItem</summary>
-	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool DRCopyItem(string source, string dest)
 	{
 		if (DRIsDirectory(source)) {
@@ -29,7 +27,6 @@ internal class Module1
 	} //DRCopyItem
 
 	///<summary>DRCopyDirectory</summary>
-	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool DRCopyDirectory(string source, string dest)
 	{
 		try {
@@ -54,7 +51,6 @@ internal class Module1
 	} //DRCopyDirectory
 
 	///<summary>DROpenInExplorer</summary>
-	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool DROpenInExplorer(string itemPath)
 	{
 		try {
@@ -96,7 +92,7 @@ internal class Module1
 	///<summary>DRFilesMatchingWildcardPathWithBase</summary>
 	internal static System.Collections.ArrayList DRFilesMatchingWildcardPathWithBase(string wildcardPath, string basePath)
 	{
-		System.Collections.ArrayList dRFilesMatchingWildcardPathResult = new System.Collections.ArrayList();
+		System.Collections.ArrayList matches = new System.Collections.ArrayList();
 		string fullPath = wildcardPath;
 
 		if (basePath != null) {
@@ -104,68 +100,67 @@ internal class Module1
 		}
 
 		if (wildcardPath.IndexOf("*") == -1 && wildcardPath.IndexOf("?") == -1) {
-			dRFilesMatchingWildcardPathResult.Add(fullPath);
-			return dRFilesMatchingWildcardPathResult;
+			matches.Add(fullPath);
+			return matches;
 		}
 
-		string[] array = wildcardPath.Split(new string[] { "\\" }, StringSplitOptions.RemoveEmptyEntries);
+		string[] pathItems = wildcardPath.Split(new string[] { "\\" }, StringSplitOptions.RemoveEmptyEntries);
 		System.Collections.ArrayList possiblePaths = new System.Collections.ArrayList();
 
 		if (basePath != null) {
 			possiblePaths.Add(basePath);
 		}
 
-		int num = array.Length;
-		for(int i = 0; i < num; ++i) {
-			string item = array[i];
+		for(int i = 0; i < pathItems.Length; ++i) {
+			string item = pathItems[i];
 			Debug.WriteLine(string.Format("item: {0}", item));
-			System.Collections.ArrayList arrayList2 = new System.Collections.ArrayList();
+			System.Collections.ArrayList newPaths = new System.Collections.ArrayList();
 			if (item.IndexOf("*") == -1 && item.IndexOf("?") == -1) {
 				if (item.EndsWith(":")) {
 					if (basePath != null) {
-						arrayList2.Add(basePath);
+						newPaths.Add(basePath);
 					}
 					else {
-						arrayList2.Add(item + '\\');
+						newPaths.Add(item + '\\');
 					}
 				}
 				else {
 					foreach (string tempItem in possiblePaths) {
 						Debug.WriteLine(string.Format("tempitem: {0}", tempItem));
 						if (DRPathItemExists(System.IO.Path.Combine(tempItem, item))) {
-							arrayList2.Add(System.IO.Path.Combine(tempItem, item));
+							newPaths.Add(System.IO.Path.Combine(tempItem, item));
 						}
 					}
 				}
 			}
 			else {
-				foreach (string path2 in possiblePaths) {
-					System.Diagnostics.Debug.WriteLine(string.Format("tempitem2: {0}", path2));
-					if (DRPathItemExists(path2) && DRIsDirectory(path2)) {
-						string[] files = System.IO.Directory.GetFiles(path2, item);
+				foreach (string possiblePath in possiblePaths) {
+					System.Diagnostics.Debug.WriteLine(string.Format("tempitem2: {0}", possiblePath));
+					if (DRPathItemExists(possiblePath) && DRIsDirectory(possiblePath)) {
+						string[] files = System.IO.Directory.GetFiles(possiblePath, item);
 						int k = 0;
 						while (k < files.Length) {
-							string text4 = files[k];
-							Debug.WriteLine(string.Format("file: {0}", text4));
-							if (DRPathItemExists(System.IO.Path.Combine(path2, System.IO.Path.GetFileName(text4)))) {
-								arrayList2.Add(System.IO.Path.Combine(path2, System.IO.Path.GetFileName(text4)));
+							string file = files[k];
+							Debug.WriteLine(string.Format("file: {0}", file));
+							if (DRPathItemExists(System.IO.Path.Combine(possiblePath, System.IO.Path.GetFileName(file)))) {
+								newPaths.Add(System.IO.Path.Combine(possiblePath, System.IO.Path.GetFileName(file)));
 							}
 							++k;
 						}
-						string[] array4 = System.IO.Directory.GetDirectories(path2, item);
-						int num2 = 0;
-						while (num2 < array4.Length) {
-							string text5 = array4[num2];
-							Debug.WriteLine(string.Format("dir: {0}", text5));
-							if (DRPathItemExists(System.IO.Path.Combine(path2, System.IO.Path.GetFileName(text5)))) {
-								arrayList2.Add(System.IO.Path.Combine(path2, System.IO.Path.GetFileName(text5)));
+						string[] directories = System.IO.Directory.GetDirectories(possiblePath, item);
+						int j = 0;
+						while (j < directories.Length) {
+							string directory = directories[j];
+							Debug.WriteLine(string.Format("dir: {0}", directory));
+							if (DRPathItemExists(System.IO.Path.Combine(possiblePath, System.IO.Path.GetFileName(directory)))) {
+								newPaths.Add(System.IO.Path.Combine(possiblePath, System.IO.Path.GetFileName(directory)));
 							}
-							++num2;
+							++j;
 						}
 					}
 				}
 			}
-			possiblePaths = arrayList2;
+			possiblePaths = newPaths;
 		}
 		return possiblePaths;
 	} //DRFilesMatchingWildcardPathWithBase
@@ -192,7 +187,6 @@ internal class Module1
 	} //DRUniqueNameForDirectory
 
 	///<summary>DRIsDirectory</summary>
-	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool DRIsDirectory(string itemPath)
 	{
 		bool result;
@@ -206,7 +200,6 @@ internal class Module1
 	} //DRIsDirectory
 
 	///<summary>DRPathItemExists</summary>
-	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool DRPathItemExists(string itemPath)
 	{
 		if (DRIsDirectory(itemPath)) {
@@ -217,7 +210,6 @@ internal class Module1
 	} //DRPathItemExists
 
 	///<summary>DRRecycleDirectory</summary>
-	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool DRRecycleDirectory(string dirPath)
 	{
 		try {
@@ -230,7 +222,6 @@ internal class Module1
 	} //DRRecycleDirectory
 
 	///<summary>DRRecycleFile</summary>
-	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool DRRecycleFile(string filePath)
 	{
 		try {
@@ -320,7 +311,7 @@ internal class Module1
 	} //DRPublicDocumentsDirectory
 
 	///<summary>populateParameters</summary>
-	internal static DRParameter[] populateParameters([MarshalAs(UnmanagedType.U1)] bool startup)
+	internal static DRParameter[] populateParameters(bool startup)
 	{
 		DRParameter[] parameters;
 		RegistryKey p = Registry.CurrentUser.CreateSubKey("Software\\RalleNia\\Post Haste\\Parameters");
@@ -384,19 +375,19 @@ internal class Module1
 		}
 
 		for (int j = 0; j < parameters.Length; ++j) {
-			string text2 = string.Format("{0}", j + 1);
-			string text3;
-			if (text2.Length < 4) {
-				text3 = text2.PadLeft(4, '0');
+			string number = string.Format("{0}", j + 1);
+			string keyName;
+			if (number.Length < 4) {
+				keyName = number.PadLeft(4, '0');
 			}
 			else {
-				text3 = text2;
+				keyName = number;
 			}
 
-			if (text3 != null) {
-				RegistryKey registryKey = p.CreateSubKey(text3);
-				parameters[j].SaveSettings(registryKey);
-				registryKey.Close();
+			if (keyName != null) {
+				RegistryKey paramKey = p.CreateSubKey(keyName);
+				parameters[j].SaveSettings(paramKey);
+				paramKey.Close();
 			}
 		}
 
@@ -407,10 +398,10 @@ internal class Module1
 	internal static void removeParameterAtIndex(int paramIndex)
 	{
 		RegistryKey p = Registry.CurrentUser.CreateSubKey("Software\\RalleNia\\Post Haste\\Parameters");
-		string[] parameters = p.GetSubKeyNames();
-		Array.Sort(parameters);
-		if (paramIndex >= 0 && parameters.Length > paramIndex) {
-			p.DeleteSubKeyTree(parameters[paramIndex], false);
+		string[] paramKeyNames = p.GetSubKeyNames();
+		Array.Sort(paramKeyNames);
+		if (paramIndex >= 0 && paramKeyNames.Length > paramIndex) {
+			p.DeleteSubKeyTree(paramKeyNames[paramIndex], false);
 			renumberParameters(populateParameters(false));
 		}
 
@@ -421,48 +412,47 @@ internal class Module1
 	internal static void setupDefaultParameters()
 	{
 		RegistryKey p = Registry.CurrentUser.CreateSubKey("Software\\RalleNia\\Post Haste\\Parameters");
-		string[] parameters = p.GetSubKeyNames();
-		for (int j = 0; j < parameters.Length; ++j) {
-			p.DeleteSubKey(parameters[j]);
+		string[] paramKeyNames = p.GetSubKeyNames();
+		for (int i = 0; i < paramKeyNames.Length; ++i) {
+			p.DeleteSubKey(paramKeyNames[i]);
 		}
 
-		RegistryKey p3 = p.CreateSubKey("0001");
-		p3.SetValue("name", "Project Number");
-		p3.SetValue("value", "0001");
-		p3.SetValue("defaultVal", "0001");
-		p3.SetValue("type", (int)DRParameter.DRParameterType.typeIncremental);
-		p3.Close();
+		RegistryKey projectNumber = p.CreateSubKey("0001");
+		projectNumber.SetValue("name", "Project Number");
+		projectNumber.SetValue("value", "0001");
+		projectNumber.SetValue("defaultVal", "0001");
+		projectNumber.SetValue("type", (int)DRParameter.DRParameterType.typeIncremental);
+		projectNumber.Close();
 
-		RegistryKey p2 = p.CreateSubKey("0002");
-		p2.SetValue("name", "Client");
-		p2.SetValue("value", "Client");
-		p2.SetValue("defaultVal", "Client");
-		p2.SetValue("type", (int)DRParameter.DRParameterType.typeManual);
-		p2.SetValue("historyEnabled", true);
-		p2.Close();
+		RegistryKey client = p.CreateSubKey("0002");
+		client.SetValue("name", "Client");
+		client.SetValue("value", "Client");
+		client.SetValue("defaultVal", "Client");
+		client.SetValue("type", (int)DRParameter.DRParameterType.typeManual);
+		client.SetValue("historyEnabled", true);
+		client.Close();
 
-		RegistryKey p1 = p.CreateSubKey("0003");
-		p1.SetValue("name", "Project Name");
-		p1.SetValue("value", "Project");
-		p1.SetValue("defaultVal", "Project");
-		p1.SetValue("type", (int)DRParameter.DRParameterType.typeManual);
-		p1.SetValue("historyEnabled", true);
-		p1.Close();
+		RegistryKey projectName = p.CreateSubKey("0003");
+		projectName.SetValue("name", "Project Name");
+		projectName.SetValue("value", "Project");
+		projectName.SetValue("defaultVal", "Project");
+		projectName.SetValue("type", (int)DRParameter.DRParameterType.typeManual);
+		projectName.SetValue("historyEnabled", true);
+		projectName.Close();
 
-		DateTime now = DateTime.Now;
-		RegistryKey p4 = p.CreateSubKey("0004");
-		p4.SetValue("name", "Date");
-		p4.SetValue("value", now.ToString("yyyy-MM-dd"));
-		p4.SetValue("defaultVal", "");
-		p4.SetValue("type", (int)DRParameter.DRParameterType.typeDate);
-		p4.Close();
+		RegistryKey date = p.CreateSubKey("0004");
+		date.SetValue("name", "Date");
+		date.SetValue("value", DateTime.Now.ToString("yyyy-MM-dd"));
+		date.SetValue("defaultVal", "");
+		date.SetValue("type", (int)DRParameter.DRParameterType.typeDate);
+		date.Close();
 
-		RegistryKey p5 = p.CreateSubKey("0005");
-		p5.SetValue("name", "User");
-		p5.SetValue("value", Environment.UserName);
-		p5.SetValue("defaultVal", Environment.UserName);
-		p5.SetValue("type", (int)DRParameter.DRParameterType.typeUser);
-		p5.Close();
+		RegistryKey user = p.CreateSubKey("0005");
+		user.SetValue("name", "User");
+		user.SetValue("value", Environment.UserName);
+		user.SetValue("defaultVal", Environment.UserName);
+		user.SetValue("type", (int)DRParameter.DRParameterType.typeUser);
+		user.Close();
 
 		p.Close();
 	} //setupDefaultParameters
@@ -556,35 +546,35 @@ internal class Module1
 	///<summary>updateDynamicParameters</summary>
 	internal static void updateDynamicParameters()
 	{
-		RegistryKey w = Registry.CurrentUser.CreateSubKey("Software\\RalleNia\\Post Haste");
-		RegistryKey registryKey = Registry.CurrentUser.CreateSubKey("Software\\RalleNia\\Post Haste\\Parameters");
-		string[] subKeyNames = registryKey.GetSubKeyNames();
+		RegistryKey settings = Registry.CurrentUser.CreateSubKey("Software\\RalleNia\\Post Haste");
+		RegistryKey p = Registry.CurrentUser.CreateSubKey("Software\\RalleNia\\Post Haste\\Parameters");
+		string[] subKeyNames = p.GetSubKeyNames();
 		for (int i = 0; i < subKeyNames.Length; ++i) {
 			string keyName = subKeyNames[i];
-			RegistryKey p = registryKey.OpenSubKey(keyName, true);
-			int num = (int)p.GetValue("type", 0);
-			if (num == (int)DRParameter.DRParameterType.typeDate) {
-				DateTime now2 = DateTime.Now;
-				string text = w.GetValue("dateFormat", "yyyy-MM-dd").ToString();
-				if (text == null || text.Length == 0) {
-					text = "yyyy-MM-dd";
+			RegistryKey paramKey = p.OpenSubKey(keyName, true);
+			int type = (int)paramKey.GetValue("type", 0);
+			if (type == (int)DRParameter.DRParameterType.typeDate) {
+				DateTime now = DateTime.Now;
+				string dateFormat = settings.GetValue("dateFormat", "yyyy-MM-dd").ToString();
+				if (dateFormat == null || dateFormat.Length == 0) {
+					dateFormat = "yyyy-MM-dd";
 				}
 
 				try {
-					p.SetValue("value", now2.ToString(text));
+					paramKey.SetValue("value", now.ToString(dateFormat));
 				}
 				catch (Exception) {
-					p.SetValue("value", now2.ToString("yyyy-MM-dd"));
+					paramKey.SetValue("value", now.ToString("yyyy-MM-dd"));
 				}
 			}
-			else if (num == (int)DRParameter.DRParameterType.typeUser) {
-				p.SetValue("value", Environment.UserName);
+			else if (type == (int)DRParameter.DRParameterType.typeUser) {
+				paramKey.SetValue("value", Environment.UserName);
 			}
-			p.Close();
+			paramKey.Close();
 		}
 
-		registryKey.Close();
-		w.Close();
+		p.Close();
+		settings.Close();
 	} //updateDynamicParameters
 
 	///<summary>incrementParameters</summary>
@@ -593,15 +583,15 @@ internal class Module1
 		RegistryKey p = Registry.CurrentUser.CreateSubKey("Software\\RalleNia\\Post Haste\\Parameters");
 		string[] subKeyNames = p.GetSubKeyNames();
 		for (int i = 0; i < subKeyNames.Length; ++i) {
-			RegistryKey registryKey = p.OpenSubKey(subKeyNames[i], true);
-			int num = (int)registryKey.GetValue("type", 0);
-			if (num == (int)DRParameter.DRParameterType.typeIncremental) {
-				string text = DRAutoIncrementNumber(registryKey.GetValue("value", "").ToString());
-				if (text != null && text.Length > 0) {
-					registryKey.SetValue("value", text);
+			RegistryKey paramKey = p.OpenSubKey(subKeyNames[i], true);
+			int type = (int)paramKey.GetValue("type", 0);
+			if (type == (int)DRParameter.DRParameterType.typeIncremental) {
+				string newValue = DRAutoIncrementNumber(paramKey.GetValue("value", "").ToString());
+				if (newValue != null && newValue.Length > 0) {
+					paramKey.SetValue("value", newValue);
 				}
 			}
-			registryKey.Close();
+			paramKey.Close();
 		}
 
 		p.Close();
@@ -610,19 +600,19 @@ internal class Module1
 	///<summary>DRAutoIncrementNumber</summary>
 	internal static string DRAutoIncrementNumber(string numString)
 	{
-		int num2;
-		string text;
-		int num = numString.Length;
-		if (int.TryParse(numString, out num2)) {
-			num2++;
-			text = string.Format("{0}", num2);
+		int number;
+		string incremented;
+		int length = numString.Length;
+		if (int.TryParse(numString, out number)) {
+			number++;
+			incremented = string.Format("{0}", number);
 
 			string result;
-			if (num > text.Length) {
-				result = text.PadLeft(num, '0');
+			if (length > incremented.Length) {
+				result = incremented.PadLeft(length, '0');
 			}
 			else {
-				result = text;
+				result = incremented;
 			}
 			return result;
 		}
@@ -641,54 +631,54 @@ internal class Module1
 	} //DRPadNumberString
 
 	///<summary>DRReplaceVariablesInString</summary>
-	internal static string DRReplaceVariablesInString(string @string, DRParameter[] variables)
+	internal static string DRReplaceVariablesInString(string text, DRParameter[] variables)
 	{
-		if (@string.Contains("[")) {
-			int num = -1;
+		if (text.Contains("[")) {
+			int closeIndex = -1;
 			string filepath = "";
-			int num2 = @string.IndexOf("[");
-			bool flag = true;
-			if (num2 != -1) {
+			int openIndex = text.IndexOf("[");
+			bool atFirstVariable = true;
+			if (openIndex != -1) {
 				do {
-					if (filepath.Length > 0 && num != -1 && num2 > num) {
-						filepath += @string.Substring(num + 1, num2 - num - 1);
+					if (filepath.Length > 0 && closeIndex != -1 && openIndex > closeIndex) {
+						filepath += text.Substring(closeIndex + 1, openIndex - closeIndex - 1);
 					}
-					num = @string.IndexOf("]", num2);
-					if (num == -1) {
-						num = @string.Length;
+					closeIndex = text.IndexOf("]", openIndex);
+					if (closeIndex == -1) {
+						closeIndex = text.Length;
 					}
 					
-					string text2 = @string.Substring(num2 + 1, num - num2 - 1);
+					string variableName = text.Substring(openIndex + 1, closeIndex - openIndex - 1);
 					for (int i = 0; i < variables.Length; ++i) {
 						DRParameter parameter = variables[i];
-						if (parameter.name.ToLower() == text2.ToLower()) {
-							if (parameter.value.Length > 0 || num2 > 0 || num < Path.GetFileNameWithoutExtension(@string).Length - 1) {
-								if (num2 > 0 && filepath.Length == 0 && flag) {
-									filepath = @string.Substring(0, num2);
+						if (parameter.name.ToLower() == variableName.ToLower()) {
+							if (parameter.value.Length > 0 || openIndex > 0 || closeIndex < Path.GetFileNameWithoutExtension(text).Length - 1) {
+								if (openIndex > 0 && filepath.Length == 0 && atFirstVariable) {
+									filepath = text.Substring(0, openIndex);
 								}
 								filepath += parameter.value;
 							}
 						}
 					}
 
-					num2 = @string.IndexOf("[", num);
-					flag = false;
-				} while (num2 != -1);
+					openIndex = text.IndexOf("[", closeIndex);
+					atFirstVariable = false;
+				} while (openIndex != -1);
 			}
-			if (filepath.Length <= 0 && num >= Path.GetFileNameWithoutExtension(@string).Length - 1) {
+			if (filepath.Length <= 0 && closeIndex >= Path.GetFileNameWithoutExtension(text).Length - 1) {
 				return "";
 			}
-			if (num < @string.Length - 1) {
-				filepath += @string.Substring(num + 1);
+			if (closeIndex < text.Length - 1) {
+				filepath += text.Substring(closeIndex + 1);
 			}
 			return filepath;
 		}
 
-		return @string;
+		return text;
 	} //DRReplaceVariablesInString
 
 	///<summary>DRCheckForUpdates</summary>
-	internal static void DRCheckForUpdates([MarshalAs(UnmanagedType.U1)] bool userInitiated)
+	internal static void DRCheckForUpdates(bool userInitiated)
 	{
 		try {
 			System.Reflection.Assembly asm = System.Reflection.Assembly.GetExecutingAssembly();
