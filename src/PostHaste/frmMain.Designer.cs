@@ -313,7 +313,7 @@ namespace PostHaste
             this.showInExplorerToolStripMenuItem});
             this.cxtTemplate.Name = "cxtTemplate";
             this.cxtTemplate.Size = new System.Drawing.Size(162, 70);
-            this.cxtTemplate.Opening += new System.ComponentModel.CancelEventHandler(this.cxtTemplate_Opening_1);
+            this.cxtTemplate.Opening += new System.ComponentModel.CancelEventHandler(this.cxtTemplate_Opening);
             // 
             // duplicateToolStripMenuItem
             // 

@@ -137,14 +137,13 @@ namespace PostHaste
         /// refreshParameters adding rows in parameter order.
         /// </summary>
         private void dgvProject_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e) {
-            DataGridViewComboBoxEditingControl test = new DataGridViewComboBoxEditingControl();
             DRParameter[] parameters = Module1.populateParameters(false);
             DataGridViewSelectedCellCollection selectedCellCollection = dgvProject.SelectedCells;
 
             if (selectedCellCollection.Count > 0) {
                 int n = selectedCellCollection[0].RowIndex;
                 if (parameters[n].type != (int)DRParameter.DRParameterType.typePopup) {
-                    if (e.Control.GetType() == test.GetType()) {
+                    if (e.Control.GetType() == typeof(DataGridViewComboBoxEditingControl)) {
                         ((ComboBox)e.Control).DropDownStyle = ComboBoxStyle.DropDown;
                     }
                 }
@@ -156,9 +155,8 @@ namespace PostHaste
         /// once.
         /// </summary>
         private void dgvProject_CellValidated(object sender, DataGridViewCellEventArgs e) {
-            DataGridViewComboBoxCell combo = new DataGridViewComboBoxCell();
-            if (dgvProject.CurrentCell.GetType() == combo.GetType()) {
-                combo = (DataGridViewComboBoxCell)dgvProject.Rows[e.RowIndex].Cells[e.ColumnIndex];
+            if (dgvProject.CurrentCell.GetType() == typeof(DataGridViewComboBoxCell)) {
+                DataGridViewComboBoxCell combo = (DataGridViewComboBoxCell)dgvProject.Rows[e.RowIndex].Cells[e.ColumnIndex];
                 if (lastComboBoxEntry != null) {
                     combo.Value = lastComboBoxEntry;
                     lastComboBoxEntry = null;
@@ -172,9 +170,8 @@ namespace PostHaste
         /// </summary>
         private void dgvProject_CellValidating(object sender, DataGridViewCellValidatingEventArgs e) {
             if (dgvProject.CurrentCell.IsInEditMode) {
-                DataGridViewComboBoxCell combo = new DataGridViewComboBoxCell();
-                if (dgvProject.CurrentCell.GetType() == combo.GetType()) {
-                    combo = (DataGridViewComboBoxCell)dgvProject.CurrentCell;
+                if (dgvProject.CurrentCell.GetType() == typeof(DataGridViewComboBoxCell)) {
+                    DataGridViewComboBoxCell combo = (DataGridViewComboBoxCell)dgvProject.CurrentCell;
                     if (!combo.Items.Contains(e.FormattedValue.ToString())) {
                         combo.Items.Add(e.FormattedValue.ToString());
                     }
@@ -200,20 +197,20 @@ namespace PostHaste
                     // When history is on, the new non-empty value is appended only if it is not
                     // already present. Empty values never enter the history.
                     if (p.historyEnabled) {
-                        List<string> a = new List<string>();
+                        List<string> historyList = new List<string>();
                         string[] history = p.historyItems;
                         if (history != null) {
                             int i = 0;
                             if (0 < history.Length) {
                                 do {
-                                    a.Add(p.historyItems[i]);
+                                    historyList.Add(p.historyItems[i]);
                                     i++;
                                 } while (i < p.historyItems.Length);
                             }
                         }
-                        if ((val.Length > 0) && !a.Contains(val)) {
-                            a.Add(val);
-                            p.historyItems = a.ToArray();
+                        if ((val.Length > 0) && !historyList.Contains(val)) {
+                            historyList.Add(val);
+                            p.historyItems = historyList.ToArray();
                         }
                         p.value = val;
                     }
@@ -979,7 +976,7 @@ namespace PostHaste
             refreshTemplateList();
         }
 
-        private void cxtTemplate_Opening_1(object sender, System.ComponentModel.CancelEventArgs e) {
+        private void cxtTemplate_Opening(object sender, System.ComponentModel.CancelEventArgs e) {
             ListView.SelectedListViewItemCollection selectedListViewItemCollection = lstTemplates.SelectedItems;
             if (selectedListViewItemCollection.Count == 0) {
                 setAsDefaultToolStripMenuItem.Text = "Set as &Default";
@@ -1028,7 +1025,7 @@ namespace PostHaste
         
         private void reportABugToolStripMenuItem_Click(object sender, EventArgs e) {
             // Spaces in the version are percent-encoded so they fit in the query string.
-            string appVersion = Application.ProductVersion.ToString();
+            string appVersion = Application.ProductVersion;
             appVersion = appVersion.Replace(" ", "%20");
             Process.Start(String.Format("http://support.rallenia.com/posthaste/bugreport/?app=post_haste&version={0}&os=win7", appVersion));
         }
@@ -1100,7 +1097,7 @@ namespace PostHaste
                     RegistryKey paramRoot = paramsRoot.OpenSubKey(paramNames[i], true);
                     paramRoot.DeleteValue("history", false);
                     paramRoot.Close();
-                    i = (i + 1);
+                    i++;
                 } while (i < paramNames.Length);
             }
             paramsRoot.Close();
@@ -1118,7 +1115,6 @@ namespace PostHaste
         }
 
         private void frmMain_Load(object sender, EventArgs e) {
-            Exception exception = null;
             RegistryKey settings = null;
             try {
                 Module1.DRCheckForUpdates(false);
@@ -1154,9 +1150,8 @@ namespace PostHaste
                 settings.Close();
             }
             catch (Exception ex) {
-                exception = ex;
-                DRLog.Log.Append(String.Format("Error loading main form - {0}", exception.Message));
-                Console.WriteLine(String.Format("Error loading main form - {0}", exception.Message));
+                DRLog.Log.Append(String.Format("Error loading main form - {0}", ex.Message));
+                Console.WriteLine(String.Format("Error loading main form - {0}", ex.Message));
             }
         }
         #endregion
@@ -1179,11 +1174,10 @@ namespace PostHaste
                         historyCell.DisplayStyle = DataGridViewComboBoxDisplayStyle.ComboBox;
                         historyCell.AutoComplete = true;
                         historyCell.ReadOnly = false;
-                        List<string> a = new List<string>();
+                        List<string> historyList = new List<string>();
                         if (param.historyItems != null) {
                             for (int j=0; j<param.historyItems.Length; j++) {
-                                string s = param.historyItems[j];
-                                a.Add(s);
+                                historyList.Add(param.historyItems[j]);
                             }
                         }
                         if (param.historyItems != null) {
@@ -1191,7 +1185,7 @@ namespace PostHaste
                         }
                         // The current value is added as an extra item when history does not
                         // already contain it, so the cell can display it.
-                        if (param.value.Length > 0 && !a.Contains(param.value)) {
+                        if (param.value.Length > 0 && !historyList.Contains(param.value)) {
                             historyCell.Items.Add(param.value);
                         }
                         dgvProject.Rows[i].Cells[1] = historyCell;
@@ -1204,8 +1198,7 @@ namespace PostHaste
                     // parameter the history cell is discarded.
                     if (param.type == (int)DRParameter.DRParameterType.typePopup) {
                         DataGridViewComboBoxCell popupCell = new DataGridViewComboBoxCell();
-                        char[] delimiters = new char[1];
-                        delimiters[0] = ',';
+                        char[] delimiters = new char[] { ',' };
                         // For popup parameters, defaultVal holds the choices as a comma list. For
                         // example, "Draft,Final" gives two items.
                         string[] items = param.defaultVal.Split(delimiters);
@@ -1281,15 +1274,8 @@ namespace PostHaste
         private void renameTemplateFiles(string destPath, string templateName) {
             string[] fileNames;
             int i;
-            string dir, parentName, newName, newPath;
+            string itemName, newName, newPath;
             RegistryKey settings = null;
-            fileNames = null;
-            parentName = null;
-            newName = null;
-            newPath = null;
-            dir = null;
-            
-            Exception ex = null;
             try {
                 bool renameSettings;
                 DRParameter[] parameters = Module1.populateParameters(false);
@@ -1302,7 +1288,6 @@ namespace PostHaste
                 // directory is recursed into before it is renamed, so its children are handled
                 // while the old path still exists.
                 for (int j = 0; j < 2; j++) {
-                    fileNames = null;
                     if (j == 0) {
                         fileNames = Directory.GetDirectories(destPath);
                     } else {
@@ -1312,14 +1297,14 @@ namespace PostHaste
                         if (j == 0) {
                             renameTemplateFiles(fileNames[i], templateName);
                         }
-                        parentName = Path.GetFileName(fileNames[i]);
+                        itemName = Path.GetFileName(fileNames[i]);
                         // This runs only when "renameTemplateFiles" is on, and that setting
                         // defaults to 1 when missing. Any item whose name contains "template" in
                         // any case gets that word replaced by the template name. For example,
                         // "Template Notes.txt" in template "Promo" becomes "Promo Notes.txt". Such
                         // items skip variable replacement.
-                        if (parentName.ToLower().Contains("template") && renameSettings == true) {
-                            newName = Regex.Replace(parentName, "template", templateName, RegexOptions.IgnoreCase);
+                        if (itemName.ToLower().Contains("template") && renameSettings) {
+                            newName = Regex.Replace(itemName, "template", templateName, RegexOptions.IgnoreCase);
                             newPath = Path.Combine(destPath, newName);
                             if (fileNames[i] != newPath) {
                                 if (j == 0) {
@@ -1333,15 +1318,15 @@ namespace PostHaste
                             // Otherwise, parameter variables in the name are replaced. A changed
                             // name means a move. An empty result means the item is deleted, a
                             // folder together with its contents.
-                            newName = Module1.DRReplaceVariablesInString(parentName, parameters);
+                            newName = Module1.DRReplaceVariablesInString(itemName, parameters);
                             if (newName != "") {
-                                if (newName != parentName) {
-                                    dir = Path.Combine(destPath, newName);
-                                    DRLog.Log.Append(String.Format("Renaming {0} to {1}...", parentName, dir));
+                                if (newName != itemName) {
+                                    newPath = Path.Combine(destPath, newName);
+                                    DRLog.Log.Append(String.Format("Renaming {0} to {1}...", itemName, newPath));
                                     if (j == 0) {
-                                        Directory.Move(fileNames[i], dir);
+                                        Directory.Move(fileNames[i], newPath);
                                     } else {
-                                        File.Move(fileNames[i], dir);
+                                        File.Move(fileNames[i], newPath);
                                     }
                                 }
                                 // Renamed or unchanged items jump ahead here. Only the
@@ -1362,8 +1347,7 @@ namespace PostHaste
                     }
                 }
             }
-            catch (Exception e) {
-                ex = e;
+            catch (Exception ex) {
                 DRLog.Log.Append(String.Format("Error replacing variables - {0}", ex.Message));
                 Console.WriteLine(String.Format("Error replacing variables - {0}", ex.Message));
                 MessageBox.Show(String.Format("Error replacing variables - {0}", ex.Message));
@@ -1420,7 +1404,7 @@ namespace PostHaste
             if (0 < dirs.Length) {
                 do {
                     updateFileTimestamps(dirs[i]);
-                    i = (i + 1);
+                    i++;
                 } while (i < dirs.Length);
             }
             fileNames = Directory.GetFiles(destPath);
@@ -1430,7 +1414,7 @@ namespace PostHaste
                     File.SetCreationTime(fileNames[i], today);
                     File.SetLastAccessTime(fileNames[i], today);
                     File.SetLastWriteTime(fileNames[i], today);
-                    i = (i + 1);
+                    i++;
                 } while (i < fileNames.Length);
             }
         }
@@ -1523,13 +1507,13 @@ namespace PostHaste
                 ilTemplateFileImages.Images.Clear();
 
                 Assembly asm = Assembly.GetExecutingAssembly();
-                Icon generic_icon = new Icon(asm.GetManifestResourceStream("unknown_file.ico"));
-                ilTemplateFileImages.Images.Add("unknown_file", generic_icon);
+                Icon genericIcon = new Icon(asm.GetManifestResourceStream("unknown_file.ico"));
+                ilTemplateFileImages.Images.Add("unknown_file", genericIcon);
                 tvTemplateBrowser.ImageKey = "unknown_file";
                 tvTemplateBrowser.SelectedImageKey = "unknown_file";
 
-                Icon folder_icon = new Icon(asm.GetManifestResourceStream("folder.ico"));
-                ilTemplateFileImages.Images.Add("folder", folder_icon);
+                Icon folderIcon = new Icon(asm.GetManifestResourceStream("folder.ico"));
+                ilTemplateFileImages.Images.Add("folder", folderIcon);
 
                 string filesPath = Path.Combine(folderPath, "Files");
                 if (!Directory.Exists(filesPath)) {
@@ -1547,11 +1531,11 @@ namespace PostHaste
                 }
                 files = Directory.GetFiles(filesPath);
                 for (i = 0; i < files.Length; i++) {
-                    string parentName = Path.GetFileName(files[i]);
+                    string fileName = Path.GetFileName(files[i]);
                     // ".DS_Store" entries are never shown.
-                    if (parentName == ".DS_Store")
+                    if (fileName == ".DS_Store")
                         continue;
-                    TreeNode node = new TreeNode(parentName);
+                    TreeNode node = new TreeNode(fileName);
                     node.Tag = files[i];
                     Icon icon = Icon.ExtractAssociatedIcon(files[i]);
                     string ext = Path.GetExtension(files[i]);
@@ -1592,10 +1576,10 @@ namespace PostHaste
             }
             string[] files = Directory.GetFiles(path);
             for (int i = 0; i < files.Length; i++) {
-                string parentName = Path.GetFileName(files[i]);
-                if (parentName == ".DS_Store")
+                string fileName = Path.GetFileName(files[i]);
+                if (fileName == ".DS_Store")
                     continue;
-                TreeNode node = new TreeNode(parentName);
+                TreeNode node = new TreeNode(fileName);
                 node.Tag = files[i];
                 Icon icon = Icon.ExtractAssociatedIcon(files[i]);
                 string ext = Path.GetExtension(files[i]);
