@@ -54,10 +54,10 @@ class DRLog
 			UnicodeEncoding ue = new UnicodeEncoding();
 			
 			DateTime t = DateTime.Now;
-			System.Reflection.Assembly ass = System.Reflection.Assembly.GetExecutingAssembly();
+			System.Reflection.Assembly asm = System.Reflection.Assembly.GetExecutingAssembly();
 			string s = string.Format("Log started: {0}\r\nVersion: {1}\r\nPath: {2}\r\nSystem: {3}\r\n",
-			                         t.ToString(), ass.GetName().Version,
-			                         ass.Location, System.Environment.OSVersion.VersionString);
+			                         t.ToString(), asm.GetName().Version,
+			                         asm.Location, System.Environment.OSVersion.VersionString);
 			// GetBytes writes UTF-16 little-endian bytes without a byte-order mark.
 			fileStream.Write(ue.GetBytes(s), 0, ue.GetByteCount(s));
 			fileStream.Flush();

@@ -117,11 +117,11 @@ public class frmAbout : System.Windows.Forms.Form
                 System.Drawing.Icon ico = new Icon(file, 48, 48);
                 if(ico != null)
                 {
-                    System.Drawing.Bitmap icon = ico.ToBitmap();
+                    System.Drawing.Bitmap bitmap = ico.ToBitmap();
                     ico.Dispose();
-                    if(icon != null)
+                    if(bitmap != null)
                     {
-                        picIcon.Image = icon;
+                        picIcon.Image = bitmap;
                     }
                 }
                 file.Close();
@@ -130,7 +130,7 @@ public class frmAbout : System.Windows.Forms.Form
             lblAppName.Text = thisExe.GetName().Name;
             // ProductVersion comes from the entry assembly's version attributes, so it can differ
             // from the assembly version that DRLog writes.
-            lblVersion.Text = Application.ProductVersion.ToString();
+            lblVersion.Text = Application.ProductVersion;
         }
         catch(Exception)
         {
