@@ -83,9 +83,9 @@ class DRLog
 			
 			// Lines of 250 characters or more are not flushed here. They stay buffered until a
 			// later short line or Flush.
-			if(fileStream != null && logLine.Length < 250)
+			if(logLine.Length < 250)
 			{
-				fileStream.Flush();
+				Flush();
 			}
 		}
 		catch(Exception ex)
